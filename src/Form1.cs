@@ -7,7 +7,7 @@ namespace WelviLio
 	public partial class Nova : Form
 	{
 		private SqlConnection kon = new SqlConnection("user id=sa;password=DB_PASSWORD_PLACEHOLDER;server=(local);Trusted_Connection=no;database=belrovoNar; connection timeout=20;"); 
-		private SqlConnection kon2 = new SqlConnection("user id=sa;password=DB_PASSWORD_PLACEHOLDER;server=10.30.0.2;Trusted_Connection=no;database=BELROVO12; connection timeout=20;");
+		private SqlConnection kon2 = new SqlConnection("user id=sa;password=DB_PASSWORD_PLACEHOLDER;server=" + Properties.Settings.Default.CentralniServer + ";Trusted_Connection=no;database=BELROVO12; connection timeout=20;");
 		private string rezultatKverija;
 		private string rezultatKverija2;
 		private int slobodanBr;
@@ -549,7 +549,7 @@ namespace WelviLio
 				} // connection close try
 
 				System.Net.NetworkInformation.Ping s = new System.Net.NetworkInformation.Ping();
-				System.Net.NetworkInformation.PingReply r = s.Send(System.Net.IPAddress.Parse("10.30.0.2"));
+				System.Net.NetworkInformation.PingReply r = s.Send(System.Net.IPAddress.Parse(Properties.Settings.Default.CentralniServer));
 				if (r.Status == System.Net.NetworkInformation.IPStatus.Success)
 				{
 					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
@@ -777,7 +777,7 @@ namespace WelviLio
 					System.Net.Mail.Attachment data = new System.Net.Mail.Attachment("C:/Narudzba " + txtSifra.Text + "  " + DateTime.Now.ToShortDateString() + ".csv");
 					
 					System.Net.NetworkCredential kredencijali = new System.Net.NetworkCredential("narudzbe@sender.example", "SMTP_PASSWORD_PLACEHOLDER");
-					System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient("smtp.gmail.com", 587);
+					System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(Properties.Settings.Default.SmtpServer, 587);
 					m.Attachments.Add(data);
 					smtp.UseDefaultCredentials = false;
 					smtp.Credentials = kredencijali;

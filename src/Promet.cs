@@ -12,7 +12,7 @@ namespace WelviLio
     public class Promet : Form
     {
         string brojSkladista;
-        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=10.30.0.2;Trusted_Connection=no;" +
+        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=" + Properties.Settings.Default.CentralniServer + ";Trusted_Connection=no;" +
                                                      "database=BELROVO12; connection timeout=20;");
 
         private System.ComponentModel.IContainer components = null;
@@ -36,7 +36,7 @@ namespace WelviLio
         private void btnPrometPoMj_Click(object sender, EventArgs e)
         {
             Ping pPing = new Ping();
-            if (pPing.Send(new IPAddress(new byte[] { 10, 30, 0, 2 })).Status == IPStatus.Success)
+            if (pPing.Send(IPAddress.Parse(Properties.Settings.Default.CentralniServer)).Status == IPStatus.Success)
             {
                 SqlCommand cmd = new SqlCommand();
                 switch (tsVrsta.Text)
@@ -122,7 +122,7 @@ namespace WelviLio
         private void btnPromDat_Click(object sender, EventArgs e)
         {
             Ping pPing = new Ping();
-            if (pPing.Send(new IPAddress(new byte[] { 10, 30, 0, 2 })).Status == IPStatus.Success)
+            if (pPing.Send(IPAddress.Parse(Properties.Settings.Default.CentralniServer)).Status == IPStatus.Success)
             {
                 SqlCommand cmd = new SqlCommand();
                 switch (tsVrsta.Text)

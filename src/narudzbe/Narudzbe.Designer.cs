@@ -299,6 +299,7 @@ namespace WelviLio
             this.txtSifra.Size = new System.Drawing.Size(60, 30);
             this.txtSifra.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.txtSifra.TextChanged += new System.EventHandler(this.txtSifra_TextChanged);
+            this.txtSifra.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSifra_KeyPress);
             // 
             // btnPrikazi
             // 

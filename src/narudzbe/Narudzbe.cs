@@ -10,7 +10,7 @@ namespace WelviLio
     public partial class Narudzbe : Form
     {
         SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=(local);Trusted_Connection=no;database=belrovoNar; connection timeout=10;");
-        SqlConnection kon2 = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=10.30.0.2;Trusted_Connection=no;database=BELROVO12; connection timeout=15;");
+        SqlConnection kon2 = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=" + Properties.Settings.Default.CentralniServer + ";Trusted_Connection=no;database=BELROVO12; connection timeout=15;");
         String rezultatKverija, rezultatKverija2, brojSkladista, operater, imeIpr, IPAdresa;
         public Narudzbe(string brojSkladista, string operater, string imeIpr, string IPAdresa)
         {
@@ -297,7 +297,7 @@ namespace WelviLio
             {
                 Ping p = new Ping();
                 PingReply r;
-                r = p.Send(IPAddress.Parse("10.30.0.2"));
+                r = p.Send(IPAddress.Parse(Properties.Settings.Default.CentralniServer));
                 if (r.Status == IPStatus.Success)
                 {
                     btnPrebaci.Enabled = false;

@@ -84,7 +84,7 @@ namespace WelviLio
         private void btnAzur_Click(object sender, EventArgs e)
         {
             Ping ping = new Ping();
-            PingReply pReply = ping.Send(IPAddress.Parse("10.30.0.2"));
+            PingReply pReply = ping.Send(IPAddress.Parse(Properties.Settings.Default.CentralniServer));
             if (pReply.Status == IPStatus.Success)
             {
                 cbPutnici.Enabled = false;
