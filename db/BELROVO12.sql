@@ -1,0 +1,10 @@
+-- The central server's database (BELROVO12): the tables and columns the program's statements name.
+create table pttmjesta (PttBrojKom int, MjestoKom nvarchar(50))
+create table komitent (SifKomit int, ImeKomit1 nvarchar(100), AdresaKom nvarchar(100), PttBrojKom int, ImeKomit2 nvarchar(50))
+create table sifmat (ŠifraMat nvarchar(20), BarCode nvarchar(20), NazivMat nvarchar(100), CijenaMat float, Proizvođač int, Neaktivan bit)
+create table sifmatbc (ŠifraMat nvarchar(20), BarCode nvarchar(20))
+create table mstanjes (SifraMat nvarchar(20), Količina float, Cijena float, Oznaka1 nvarchar(50), GodinaKnj int, BrojSklad int)
+create table mnarkup (BrojPoduzeca int, Broj int, GodinaKnj int, BrojSklad int, ŠifraKom int, Datum datetime, Opis1 nvarchar(10), Opis2 nvarchar(20), TNaKraju nvarchar(100), TrgPutnik int, NačinPlaćanja int, Zavrsena bit)
+create table mnarkups (BrojPoduzeca int, Broj int, GodinaKnj int, BrojSklad int, SifraMat nvarchar(20), Količina float, DatumIsp datetime, Operater nvarchar(20), Proknjizen bit, Storniran bit, Naziv nvarchar(50), Isporuceno float)
+create table motprem (DatumOtprem datetime, IznosOtprem float, GodinaKnj int, Knjižen bit, BrojSklad int, TrgPutnik int)
+create table MOtpremDiskont (DatumOtprem datetime, IznosOtprem float, GodinaKnj int, Knjižen bit, BrojSklad int, TrgPutnik int)

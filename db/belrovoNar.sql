@@ -1,0 +1,10 @@
+-- The laptop's own database (belrovoNar): the tables and columns the program's statements name.
+create table trgputnici (Šifra int, ImeIPrezime nvarchar(50), Funkcija nvarchar(20), IPAdresa nvarchar(50))
+create table operateri (Ime nvarchar(20), ImeIPrezime nvarchar(50))
+create table pttmjesta (PttBrojKom int, MjestoKom nvarchar(50))
+create table komitent (SifKomit int, ImeKomit1 nvarchar(100), AdresaKom nvarchar(100), PttBrojKom int)
+create table sifmat (ŠifraMat nvarchar(20), BarCode nvarchar(20), NazivMat nvarchar(100), CijenaMat float, Proizvođač int)
+create table sifmatbc (ŠifraMat nvarchar(20), BarCode nvarchar(20))
+create table mstanjes (SifraMat nvarchar(20), Količina float, Cijena float, Oznaka1 nvarchar(50))
+create table mnarkup (BrojPoduzeca int, Broj int, GodinaKnj int, BrojSklad int, ŠifraKom int, Datum datetime, Opis1 nvarchar(10), Opis2 nvarchar(20), TNaKraju nvarchar(100), TrgPutnik int, NačinPlaćanja int, Zavrsena bit)
+create table mnarkups (BrojPoduzeca int, Broj int, GodinaKnj int, BrojSklad int, SifraMat nvarchar(20), Količina float, DatumIsp datetime, Operater nvarchar(20), Proknjizen bit not null default 0, Storniran bit not null default 0, Naziv nvarchar(50), Isporuceno float, Rok_Ozn2 nvarchar(50), RedniBroj integer identity(1,1))
