@@ -22,12 +22,17 @@ namespace WelviLio.Tests
         static Process server;
         protected readonly List<string> Poruke = new List<string>();
         protected DialogResult Odgovor = DialogResult.Yes;
+        // Called once for each dialog window (Nova, Kupci, Asortiman, Promet) that opens; it acts in it and closes it.
+        protected Action<Form> UDijalogu;
+        readonly HashSet<Form> vidjeni = new HashSet<Form>();
         System.Windows.Forms.Timer timer;
 
         [SetUp]
         public void PokreniServer()
         {
             Poruke.Clear();
+            vidjeni.Clear();
+            UDijalogu = f => f.Close();
             Odgovor = DialogResult.Yes;
             string podaci = Path.Combine(Path.GetTempPath(), "welvilio-test");
             if (Directory.Exists(podaci)) Directory.Delete(podaci, true);
@@ -43,6 +48,10 @@ namespace WelviLio.Tests
                 {
                     Poruke.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     f.DialogResult = Odgovor;
+                }
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name != "MessageBoxForm" && vidjeni.Add(f)).ToList())
+                {
+                    UDijalogu(f);
                 }
             };
             timer.Start();
