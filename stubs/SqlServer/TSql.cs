@@ -3,6 +3,7 @@
 // select ... into #t, four-part names and SQL Server's case-insensitive identifiers are handled here.
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
 
 class Databases
@@ -53,6 +54,9 @@ class Databases
                 command.ExecuteNonQuery();
             }
         }
+        // LIKE without case for every letter, as SQL Server's collation does; X LIKE Y calls like(Y, X)
+        connection.CreateFunction("like", (object pattern, object value) => pattern == null || value == null ? (bool?)null
+            : Regex.IsMatch(Convert.ToString(value, CultureInfo.InvariantCulture), "^" + Regex.Escape(Convert.ToString(pattern, CultureInfo.InvariantCulture)).Replace("%", ".*").Replace("_", ".") + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline));
         connection.CreateFunction("month", (object d) => d is string s ? SqlSession.ParseDate(s).Month : (int?)null);
         connection.CreateFunction("year", (object d) => d is string s ? SqlSession.ParseDate(s).Year : (int?)null);
         return connection;
