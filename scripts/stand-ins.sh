@@ -11,7 +11,7 @@ python3 "$root/stubs/Smtp/smtp_server.py" "$root/run/mail" > "$root/run/smtp.log
 STAND_INS=$!
 for i in $(seq 50); do grep -q listening "$root/run/smtp.log" && break; sleep 0.2; done
 cp "$root/run/mail/localhost.crt" /usr/local/share/ca-certificates/welvilio-smtp.crt
-update-ca-certificates > /dev/null 2>&1
+update-ca-certificates --fresh > /dev/null 2>&1
 if [ "$1" = sql ]; then
   dotnet "$root/stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll" "$root/run/data" "$root/db" "$root/stubs/SqlServer/demo" > "$root/run/sql.log" 2>&1 &
   STAND_INS="$STAND_INS $!"
