@@ -13,7 +13,7 @@ os.makedirs(folder, exist_ok=True)
 cert, key = os.path.join(folder, "localhost.crt"), os.path.join(folder, "localhost.key")
 if not os.path.exists(cert):
     subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "365", "-keyout", key, "-out", cert,
-                    "-subj", "/CN=localhost", "-addext", "subjectAltName=DNS:localhost"], check=True, capture_output=True)
+                    "-subj", "/O=WelviLio %d/CN=localhost" % os.getpid(), "-addext", "subjectAltName=DNS:localhost"], check=True, capture_output=True)
 context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
 context.minimum_version = ssl.TLSVersion.TLSv1
 context.set_ciphers("DEFAULT:@SECLEVEL=0")

@@ -179,7 +179,7 @@ namespace WelviLio.Tests
             int prije = Directory.GetFiles(posta, "*.eml").Length;
             var nova = Napravi("104", "1002", "5");
             Polje<ToolStripButton>(nova, "btnExport").PerformClick();
-            Assert.That(Poruke.Last(), Is.EqualTo("Poruka poslana na Mail!"));
+            Assert.That(Poruke, Is.EqualTo(new[] { "Jeste li sigurni da narudžbu želite poslati na Mail?", "Poruka poslana na Mail!" }));
             var poruka = Directory.GetFiles(posta, "*.eml").OrderBy(f => f).Last();
             Assert.That(Directory.GetFiles(posta, "*.eml").Length, Is.EqualTo(prije + 1));
             var tekst = File.ReadAllText(poruka);
