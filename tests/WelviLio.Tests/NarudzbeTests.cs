@@ -155,6 +155,10 @@ namespace WelviLio.Tests
             Polje<ToolStripButton>(n, "btnKupci").PerformClick();
             Assert.That(n.txtSifra.Text, Is.EqualTo("103"));
             Assert.That(Polje<ToolStripStatusLabel>(n, "lblOdabrKupac").Text, Does.EndWith("Kiosk Zvijezda - Mostar"));
+            var nova = new Nova("2", "ana", "Ana Anić", "127.0.0.1");
+            nova.Show();
+            nova.btnKupci.PerformClick();
+            Assert.That(nova.txtSifra.Text, Is.EqualTo("103"));
         }
 
         [Test]
