@@ -53,7 +53,7 @@ insert into mnarkups (BrojPoduzeca, Broj, GodinaKnj, BrojSklad, SifraMat, Količ
 insert into mnarkup values (1, 16, year(getdate()), 2, 102, cast(year(getdate()) as nvarchar(4)) + '-11-16', 'NE', 'Žiralno', 'Hitno', 0, 3, 0)
 insert into mnarkups (BrojPoduzeca, Broj, GodinaKnj, BrojSklad, SifraMat, Količina, DatumIsp, Operater, Proknjizen, Naziv, Isporuceno) values (1, 16, year(getdate()), 2, '1001', 2, '2000-01-01', 'ana', 0, 'Keks Domaćica 300g', 2.5)
 insert into mnarkups (BrojPoduzeca, Broj, GodinaKnj, BrojSklad, SifraMat, Količina, DatumIsp, Operater, Proknjizen, Naziv, Isporuceno) values (1, 16, year(getdate()), 2, '1002', 3, '2000-01-01', 'ana', 0, 'Čokolada mliječna 100g', 1.8)
-insert into mnarkup values (1, 17, year(getdate()), 2, 103, cast(year(getdate()) as nvarchar(4)) + '-12-17', 'NE', 'Žiralno', '', 0, 3, 0)
+insert into mnarkup values (1, 17, year(getdate()), 2, 103, cast(year(getdate()) as nvarchar(4)) + '-12-08', 'NE', 'Žiralno', '', 0, 3, 0)
 insert into mnarkups (BrojPoduzeca, Broj, GodinaKnj, BrojSklad, SifraMat, Količina, DatumIsp, Operater, Proknjizen, Naziv, Isporuceno) values (1, 17, year(getdate()), 2, '1002', 2, '2000-01-01', 'ana', 0, 'Čokolada mliječna 100g', 1.8)
 insert into mnarkups (BrojPoduzeca, Broj, GodinaKnj, BrojSklad, SifraMat, Količina, DatumIsp, Operater, Proknjizen, Naziv, Isporuceno) values (1, 17, year(getdate()), 2, '1003', 3, '2000-01-01', 'ana', 0, 'Sok od jabuke 1l', 2.2)
 insert into mnarkups (BrojPoduzeca, Broj, GodinaKnj, BrojSklad, SifraMat, Količina, DatumIsp, Operater, Proknjizen, Naziv, Isporuceno) values (1, 17, year(getdate()), 2, '1005', 4, '2000-01-01', 'ana', 0, 'Kava mljevena 200g', 4.6)
