@@ -184,49 +184,37 @@ class SqlSession : IDisposable
         return list;
     }
 
-    void Execute(List<Tok> t, ref int i)
+    // One statement from t[i]; with run false it is only read past (the branch of an if that is not taken).
+    void Execute(List<Tok> t, ref int i, bool run = true)
     {
         string first = t[i].Low;
         if (first == "begin")
         {
-            for (i++; i < t.Count && !Is(t, i, "end");) Execute(t, ref i);
+            for (i++; i < t.Count && !Is(t, i, "end");) Execute(t, ref i, run);
             i++;
         }
         else if (first == "if")
         {
             i++;
             var condition = Collect(t, ref i, false);
-            bool yes = Convert.ToInt64(Scalar("select case when " + Translate(condition) + " then 1 else 0 end")) == 1;
-            if (yes) Execute(t, ref i); else Skip(t, ref i);
+            bool yes = run && Convert.ToInt64(Scalar("select case when " + Translate(condition) + " then 1 else 0 end")) == 1;
+            Execute(t, ref i, yes);
             if (Is(t, i, "else"))
             {
                 i++;
-                if (yes) Skip(t, ref i); else Execute(t, ref i);
+                Execute(t, ref i, run && !yes);
             }
         }
         else if (first == "declare")
         {
             i++;
-            foreach (var v in Collect(t, ref i, false).Where(k => k.Kind == K.Var)) variables[v.Text.Substring(1).ToLowerInvariant()] = DBNull.Value;
+            foreach (var v in Collect(t, ref i, false).Where(k => k.Kind == K.Var && run)) variables[v.Text.Substring(1).ToLowerInvariant()] = DBNull.Value;
         }
-        else Statement(Collect(t, ref i, first == "insert"));
-    }
-
-    void Skip(List<Tok> t, ref int i)
-    {
-        if (Is(t, i, "begin"))
+        else
         {
-            for (i++; i < t.Count && !Is(t, i, "end");) Skip(t, ref i);
-            i++;
+            var statement = Collect(t, ref i, first == "insert");
+            if (run) Statement(statement);
         }
-        else if (Is(t, i, "if"))
-        {
-            i++;
-            Collect(t, ref i, false);
-            Skip(t, ref i);
-            if (Is(t, i, "else")) { i++; Skip(t, ref i); }
-        }
-        else Collect(t, ref i, Is(t, i, "insert"));
     }
 
     void Statement(List<Tok> s)
