@@ -68,6 +68,9 @@ namespace WelviLio
 		public Nova(string brojSkladista, string operater, string imeIpr, string IPAdresa)
 		{
 			InitializeComponent();
+			// Mono lays a ToolStripTextBox out 0 px wide: keep the designed widths
+			txtSifra.TextBox.MinimumSize = new System.Drawing.Size(84, 0);
+			txtNapomena.TextBox.MinimumSize = new System.Drawing.Size(140, 0);
 			this.brojSkladista = brojSkladista;
 			this.operater = operater;
 			this.imeIpr = imeIpr;

@@ -15,6 +15,8 @@ namespace WelviLio
         public Narudzbe(string brojSkladista, string operater, string imeIpr, string IPAdresa)
         {
             InitializeComponent();
+            // Mono lays a ToolStripTextBox out 0 px wide: keep the designed width
+            txtSifra.TextBox.MinimumSize = new System.Drawing.Size(60, 0);
             this.brojSkladista = brojSkladista;
             this.operater = operater;
             this.imeIpr = imeIpr;
