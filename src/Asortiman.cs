@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
@@ -7,7 +8,7 @@ namespace WelviLio
 {
     public partial class Asortiman : Form
     {
-        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=(local);Trusted_Connection=no;database=belrovoNar; connection timeout=10;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["belrovoNar"].ConnectionString + " connection timeout=10;");
         public Asortiman()
         {
             InitializeComponent();
@@ -17,7 +18,7 @@ namespace WelviLio
         {
             if (e.KeyValue == 13)
             {
-                SqlCommand cmd = new SqlCommand("select mnarkups.SifraMat as Oznaka, barcode, Rok_Ozn2 as Naziv, Naziv as Artikal, isnull(cijena, cijenamat) as Cijena, sum(isnull(convert(integer, mstanjes.količina), 0)) as Stanje from mnarkup join mnarkups on mnarkup.GodinaKnj=mnarkups.GodinaKnj and mnarkup.broj=mnarkups.broj join komitent on mnarkup.ŠifraKom=KOMITENT.SifKomit join sifmat on mnarkups.siframat=sifmat.šiframat left outer join mstanjes on mnarkups.SifraMat=mstanjes.SifraMat where ŠifraKom = @sifraKom group by mnarkups.SifraMat, barcode, Rok_Ozn2, naziv, isnull(cijena, cijenamat) order by mnarkups.SifraMat", kon);
+                SqlCommand cmd = new SqlCommand("select mnarkups.SifraMat as Oznaka, barcode, Rok_Ozn2 as Naziv, Naziv as Artikal, isnull(cijena, cijenamat) as Cijena, max(isnull(convert(integer, mstanjes.količina), 0)) as Stanje from mnarkup join mnarkups on mnarkup.GodinaKnj=mnarkups.GodinaKnj and mnarkup.broj=mnarkups.broj and mnarkup.BrojSklad=mnarkups.BrojSklad join komitent on mnarkup.ŠifraKom=KOMITENT.SifKomit join sifmat on mnarkups.siframat=sifmat.šiframat left outer join mstanjes on mnarkups.SifraMat=mstanjes.SifraMat where ŠifraKom = @sifraKom group by mnarkups.SifraMat, barcode, Rok_Ozn2, naziv, isnull(cijena, cijenamat) order by mnarkups.SifraMat", kon);
                 cmd.Parameters.AddWithValue("@sifraKom", txtSifra.Text);
                 try
                 {

@@ -6,8 +6,8 @@ namespace WelviLio
 {
 	public partial class Nova : Form
 	{
-		private SqlConnection kon = new SqlConnection("user id=sa;password=DB_PASSWORD_PLACEHOLDER;server=(local);Trusted_Connection=no;database=belrovoNar; connection timeout=20;"); 
-		private SqlConnection kon2 = new SqlConnection("user id=sa;password=DB_PASSWORD_PLACEHOLDER;server=" + Properties.Settings.Default.CentralniServer + ";Trusted_Connection=no;database=BELROVO12; connection timeout=20;");
+		private SqlConnection kon = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["belrovoNar"].ConnectionString + " connection timeout=20;"); 
+		private SqlConnection kon2 = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["BELROVO12"].ConnectionString + "server=" + Properties.Settings.Default.CentralniServer + "; connection timeout=20;");
 		private string rezultatKverija;
 		private string rezultatKverija2;
 		private int slobodanBr;
@@ -566,16 +566,18 @@ namespace WelviLio
 					} // connection open try
 					try
 					{
-						SqlCommand cmd2 = new SqlCommand("insert into mnarkup select * from [" + IPAdresa.Replace("]", "]]") + "].belrovoNar.dbo.mnarkup where brojsklad = @brojSklad and broj = @broj", kon2);
+						SqlTransaction transakcija = kon2.BeginTransaction();
+						SqlCommand cmd2 = new SqlCommand("insert into mnarkup select * from [" + IPAdresa.Replace("]", "]]") + "].belrovoNar.dbo.mnarkup where brojsklad = @brojSklad and broj = @broj", kon2, transakcija);
 						cmd2.Parameters.AddWithValue("@brojSklad", brojSkladista);
 						cmd2.Parameters.AddWithValue("@broj", lblBrojDok.Text);
-						SqlCommand cmd3 = new SqlCommand("insert into mnarkups select brojpoduzeca, broj, godinaknj, brojsklad, siframat, količina, datumisp, operater, proknjizen, storniran, naziv, isporuceno from [" + IPAdresa.Replace("]", "]]") + "].belrovoNar.dbo.mnarkups where brojsklad = @brojSklad and broj = @broj", kon2);
+						SqlCommand cmd3 = new SqlCommand("insert into mnarkups select brojpoduzeca, broj, godinaknj, brojsklad, siframat, količina, datumisp, operater, proknjizen, storniran, naziv, isporuceno from [" + IPAdresa.Replace("]", "]]") + "].belrovoNar.dbo.mnarkups where brojsklad = @brojSklad and broj = @broj", kon2, transakcija);
 						cmd3.Parameters.AddWithValue("@brojSklad", brojSkladista);
 						cmd3.Parameters.AddWithValue("@broj", lblBrojDok.Text);
 						rezultatKverija = cmd2.ExecuteNonQuery().ToString();
 						rezultatKverija2 = cmd3.ExecuteNonQuery().ToString();
+						transakcija.Commit();
 					} // try
-					catch (Exception ie) { MessageBox.Show("Greška: " + ie.Message); } // catch 
+					catch (Exception ie) { rezultatKverija = rezultatKverija2 = null; MessageBox.Show("Greška: " + ie.Message); } // catch 
 					try
 					{
 						kon2.Close();
@@ -772,21 +774,21 @@ namespace WelviLio
 
 				//Kreiramo E-mail
 				greskaMail = "prazna";
+				System.Net.Mail.MailMessage m = null;
 				try
 				{
 					//mail, za koga, predmet, sadržaj
-					System.Net.Mail.MailMessage m = new System.Net.Mail.MailMessage("narudzbe@sender.example", "centrala@orders.example", "Narudzba za kupca.", "Ne mogu poslati narudžbu u bazu pa vam je šaljem preko maila...");
+					m = new System.Net.Mail.MailMessage("narudzbe@sender.example", "centrala@orders.example", "Narudzba za kupca.", "Ne mogu poslati narudžbu u bazu pa vam je šaljem preko maila...");
 					//prilog - privitak
 					System.Net.Mail.Attachment data = new System.Net.Mail.Attachment("C:/Narudzba " + txtSifra.Text + "  " + DateTime.Now.ToShortDateString() + ".csv");
 					
-					System.Net.NetworkCredential kredencijali = new System.Net.NetworkCredential("narudzbe@sender.example", "SMTP_PASSWORD_PLACEHOLDER");
+					System.Net.NetworkCredential kredencijali = new System.Net.NetworkCredential("narudzbe@sender.example", System.Configuration.ConfigurationManager.AppSettings["MailLozinka"]);
 					System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(Properties.Settings.Default.SmtpServer, 587);
 					m.Attachments.Add(data);
 					smtp.UseDefaultCredentials = false;
 					smtp.Credentials = kredencijali;
 					smtp.EnableSsl = true;
 					smtp.Send(m);
-					m.Dispose();
 					smtp.Dispose();
 				}
 				catch (Exception ule)
@@ -796,6 +798,7 @@ namespace WelviLio
 				}
 				finally
 				{
+					if (m != null) m.Dispose(); // also releases the attached file
 					if (greskaMail != "prazna")
 					{
 						MessageBox.Show("Poruka nije poslana, pokušajte ponovo!");
@@ -920,7 +923,7 @@ namespace WelviLio
 
 		private void btnAsort_Click(object sender, EventArgs e)
 		{
-			SqlCommand cmd = new SqlCommand("select mnarkups.SifraMat as Oznaka, barcode, Rok_Ozn2 as Naziv, Naziv as Artikal, isnull(cijena, cijenamat) as Cijena, sum(isnull(convert(integer, mstanjes.količina), 0)) as Stanje from mnarkup join mnarkups on mnarkup.GodinaKnj=mnarkups.GodinaKnj and mnarkup.broj=mnarkups.broj join komitent on mnarkup.ŠifraKom=KOMITENT.SifKomit join sifmat on mnarkups.siframat=sifmat.šiframat left outer join mstanjes on mnarkups.SifraMat=mstanjes.SifraMat where ŠifraKom = @sifraKom group by mnarkups.SifraMat, barcode, Rok_Ozn2, naziv, isnull(cijena, cijenamat) order by mnarkups.SifraMat", kon);
+			SqlCommand cmd = new SqlCommand("select mnarkups.SifraMat as Oznaka, barcode, Rok_Ozn2 as Naziv, Naziv as Artikal, isnull(cijena, cijenamat) as Cijena, max(isnull(convert(integer, mstanjes.količina), 0)) as Stanje from mnarkup join mnarkups on mnarkup.GodinaKnj=mnarkups.GodinaKnj and mnarkup.broj=mnarkups.broj and mnarkup.BrojSklad=mnarkups.BrojSklad join komitent on mnarkup.ŠifraKom=KOMITENT.SifKomit join sifmat on mnarkups.siframat=sifmat.šiframat left outer join mstanjes on mnarkups.SifraMat=mstanjes.SifraMat where ŠifraKom = @sifraKom group by mnarkups.SifraMat, barcode, Rok_Ozn2, naziv, isnull(cijena, cijenamat) order by mnarkups.SifraMat", kon);
 			cmd.Parameters.AddWithValue("@sifraKom", txtSifra.Text);
 			try
 			{

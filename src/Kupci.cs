@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
@@ -7,7 +8,7 @@ namespace WelviLio
 {
     public partial class Kupci : Form
     {
-        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=(local);Trusted_Connection=no;database=belrovoNar; connection timeout=10;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["belrovoNar"].ConnectionString + " connection timeout=10;");
         public Kupci()
         {
             InitializeComponent();

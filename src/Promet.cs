@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -12,8 +13,8 @@ namespace WelviLio
     public class Promet : Form
     {
         string brojSkladista;
-        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=" + Properties.Settings.Default.CentralniServer + ";Trusted_Connection=no;" +
-                                                     "database=BELROVO12; connection timeout=20;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["BELROVO12"].ConnectionString + "server=" + Properties.Settings.Default.CentralniServer + ";" +
+                                                     " connection timeout=20;");
 
         private System.ComponentModel.IContainer components = null;
         private ToolStrip toolStrip1;

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;
@@ -9,8 +10,8 @@ namespace WelviLio
 {
     public partial class Narudzbe : Form
     {
-        SqlConnection kon = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=(local);Trusted_Connection=no;database=belrovoNar; connection timeout=10;");
-        SqlConnection kon2 = new SqlConnection("user id=sa;password=YOUR_PASSWORD;server=" + Properties.Settings.Default.CentralniServer + ";Trusted_Connection=no;database=BELROVO12; connection timeout=15;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["belrovoNar"].ConnectionString + " connection timeout=10;");
+        SqlConnection kon2 = new SqlConnection(ConfigurationManager.ConnectionStrings["BELROVO12"].ConnectionString + "server=" + Properties.Settings.Default.CentralniServer + "; connection timeout=15;");
         String rezultatKverija, rezultatKverija2, brojSkladista, operater, imeIpr, IPAdresa;
         public Narudzbe(string brojSkladista, string operater, string imeIpr, string IPAdresa)
         {
@@ -38,6 +39,7 @@ namespace WelviLio
         private void txtSifra_TextChanged(object sender, EventArgs e)
         {
             /*Dohvat Kupca sa šifre*/
+            lblOdabrKupac.Text = "";
             try
             {
                 kon.Open();
@@ -246,7 +248,7 @@ namespace WelviLio
                         kon.Close();
                     }
                     catch (Exception greska) { MessageBox.Show(greska.Message); }
-                    MessageBox.Show("Obrisana " + rezultatKverija2 + " narudžba sa " + rezultatKverija + " stavki");
+                    if (rezultatKverija2 != null) MessageBox.Show("Obrisana " + rezultatKverija2 + " narudžba sa " + rezultatKverija + " stavki");
                     rezultatKverija = null;
                     rezultatKverija2 = null;
                     btnSve.PerformClick();
@@ -329,10 +331,12 @@ namespace WelviLio
             SqlCommand cmd1 = new SqlCommand("insert into mnarkups select brojpoduzeca, broj, godinaknj, brojsklad, siframat, količina, datumisp, operater, proknjizen, storniran, naziv, isporuceno from [" + server + "].belrovoNar.dbo.mnarkups where proknjizen = 0", kon2);
             try
             {
+                cmd.Transaction = cmd1.Transaction = kon2.BeginTransaction();
                 rezultatKverija = cmd.ExecuteNonQuery().ToString();
                 rezultatKverija2 = cmd1.ExecuteNonQuery().ToString();
+                cmd.Transaction.Commit();
             }
-            catch (Exception greska) { MessageBox.Show("Greška: " + greska.Message); }
+            catch (Exception greska) { rezultatKverija = rezultatKverija2 = null; MessageBox.Show("Greška: " + greska.Message); }
             try
             {
                 kon2.Close();
@@ -341,7 +345,6 @@ namespace WelviLio
             {
                 MessageBox.Show(greska.Message);
             }
-            btnPrebaci.Enabled = true;
         }
 
         private void pozadinac_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -380,6 +383,7 @@ namespace WelviLio
                 rezultatKverija2 = null;
             }
             pbProgres.Style = ProgressBarStyle.Blocks;
+            btnPrebaci.Enabled = true;
             btnSve.PerformClick();
         }
 

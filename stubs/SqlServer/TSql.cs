@@ -97,6 +97,8 @@ class SqlSession : IDisposable
 
     public void Dispose() => db.Dispose();
 
+    public void Transaction(string verb) => new SqliteCommand(verb, db).ExecuteNonQuery();
+
     public static DateTime ParseDate(string s) => DateTime.ParseExact(s, DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None);
 
     public void Run(string sql, Dictionary<string, object> parameters, Action<SqlResult> emit)

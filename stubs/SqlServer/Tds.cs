@@ -1,6 +1,7 @@
 // Stand-in for SQL Server: a small TDS 7.4 server on 127.0.0.1:1433 that hands the work to SQLite.
 // It answers PRELOGIN (no encryption), LOGIN7 (the database name picks the file, any login is accepted),
-// SQL batches and RPC sp_executesql, with column metadata, rows, DONE and ERROR tokens.
+// SQL batches, RPC sp_executesql and the transaction manager's begin, commit and rollback, with column metadata, rows,
+// ENVCHANGE, DONE and ERROR tokens.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -63,6 +64,7 @@ class TdsSession
                     case 0x01: Batch(payload, w); break;
                     case 0x03: Rpc(payload, w); break;
                     case 0x06: Done(w, 0xFD, 0x20, 0, 0); break;
+                    case 0x0E: Transaction(payload, w); break;
                     default: throw new InvalidDataException("packet type " + type);
                 }
                 Send(output.ToArray());
@@ -211,6 +213,32 @@ class TdsSession
         w.Write((byte)0x79);
         w.Write(0);
         Done(w, 0xFE, 0, 0, 0);
+    }
+
+    // TM_BEGIN_XACT (5), TM_COMMIT_XACT (7) and TM_ROLLBACK_XACT (8) after ALL_HEADERS: a transaction of the session's SQLite connection
+    void Transaction(byte[] p, BinaryWriter w)
+    {
+        int request = BitConverter.ToUInt16(p, BitConverter.ToInt32(p, 0));
+        try
+        {
+            session.Transaction(request == 5 ? "begin" : request == 7 ? "commit" : request == 8 ? "rollback" : throw new InvalidOperationException("transaction request " + request));
+        }
+        catch (Exception e)
+        {
+            Error(w, 3902, e.Message);
+            Done(w, 0xFD, 0x02, 0, 0);
+            return;
+        }
+        // ENVCHANGE 8 (begin) carries the new descriptor, 9 (commit) and 10 (rollback) the old one
+        var descriptor = BitConverter.GetBytes(1L);
+        w.Write((byte)0xE3);
+        w.Write((ushort)11);
+        w.Write((byte)(request == 5 ? 8 : request == 7 ? 9 : 10));
+        if (request != 5) w.Write((byte)0);
+        w.Write((byte)8);
+        w.Write(descriptor);
+        if (request == 5) w.Write((byte)0);
+        Done(w, 0xFD, 0, 0, 0);
     }
 
     static object ReadValue(BinaryReader r)

@@ -133,9 +133,26 @@ namespace WelviLio.Tests
         public void PrebaciSaljeNeprebaceneNaCentralu()
         {
             var n = Prijavi();
-            Polje<ToolStripButton>(n, "btnPrebaci").PerformClick();
+            var prebaci = Polje<ToolStripButton>(n, "btnPrebaci");
+            // the items' table of the central server fails: nothing of the orders stays there
+            // (the error box opens on the worker's thread, and under Mono a dialog disables the other threads' windows)
+            Control.CheckForIllegalCrossThreadCalls = false;
+            Upit("BELROVO12", "alter table mnarkups rename to mnarkups_x");
+            prebaci.PerformClick();
+            Cekaj(() => Poruke.Contains("Nije poslano"));
+            Assert.That(Upit("BELROVO12", "select count(*) from mnarkup where broj between 13 and 17").Rows[0][0], Is.EqualTo(0));
+            Assert.That(Upit("belrovoNar", "select count(*) from mnarkup where opis1 = 'NE'").Rows[0][0], Is.EqualTo(5));
+            Upit("BELROVO12", "alter table mnarkups_x rename to mnarkups");
+            Cekaj(() => prebaci.Enabled);
+            Control.CheckForIllegalCrossThreadCalls = true;
+            System.Exception greska = null;
+            Polje<System.ComponentModel.BackgroundWorker>(n, "pozadinac").RunWorkerCompleted += (s, e) => greska = e.Error;
+            Poruke.Clear();
+            prebaci.PerformClick();
             Cekaj(() => Poruke.Count == 2);
             Assert.That(Poruke[1], Is.EqualTo("Poslana 5 sa 11 stavki!"));
+            Assert.That(greska, Is.Null);
+            Assert.That(prebaci.Enabled, Is.True);
             Assert.That(Upit("BELROVO12", "select count(*) from mnarkup where broj between 13 and 17").Rows[0][0], Is.EqualTo(5));
             Assert.That(Upit("BELROVO12", "select count(*) from mnarkups where broj between 13 and 17").Rows[0][0], Is.EqualTo(11));
             Assert.That(Upit("belrovoNar", "select count(*) from mnarkup where opis1 = 'NE'").Rows[0][0], Is.EqualTo(0));
@@ -170,11 +187,11 @@ namespace WelviLio.Tests
             {
                 Polje<TextBox>(f, "txtSifra").Text = "102";
                 Pozovi(f, "txtSifra_KeyDown", null, new KeyEventArgs(Keys.Enter));
-                artikli = Stupac(Polje<DataGridView>(f, "dgAsortiman"), 0);
+                artikli = Stupac(Polje<DataGridView>(f, "dgAsortiman"), 0).Concat(Stupac(Polje<DataGridView>(f, "dgAsortiman"), 5)).ToArray();
                 f.Close();
             };
             Pozovi(n, "miAsort_Click", null, null);
-            Assert.That(artikli, Is.EqualTo(new[] { "1001", "1002", "1003", "1005" }));
+            Assert.That(artikli, Is.EqualTo(new object[] { "1001", "1002", "1003", "1005", 120, 80, 60, 30 }));
         }
 
         [Test]

@@ -113,7 +113,7 @@ namespace WelviLio.Tests
             Assert.That(sifar.Rows.Count, Is.EqualTo(6));
             nova.txtSifra.Text = "102";
             Pozovi(nova, "btnAsort_Click", null, null);
-            Assert.That(Stupac(sifar, 0), Is.EqualTo(new[] { "1001", "1002", "1003", "1005" }));
+            Assert.That(Stupac(sifar, 0).Concat(Stupac(sifar, 5)), Is.EqualTo(new object[] { "1001", "1002", "1003", "1005", 120, 80, 60, 30 }));
         }
 
         [Test]
@@ -162,6 +162,12 @@ namespace WelviLio.Tests
         {
             var nova = Napravi("103", "1001", "2", "1005", "1");
             nova.txtNapomena.Text = "Do petka";
+            // the items' table of the central server fails: the order's header does not stay there either
+            Upit("BELROVO12", "alter table mnarkups rename to mnarkups_x");
+            Polje<ToolStripButton>(nova, "btnPosalji").PerformClick();
+            Assert.That(Poruke.Last(), Is.EqualTo("Nije poslana"));
+            Assert.That(Upit("BELROVO12", "select count(*) from mnarkup where broj = 18").Rows[0][0], Is.EqualTo(0));
+            Upit("BELROVO12", "alter table mnarkups_x rename to mnarkups");
             Polje<ToolStripButton>(nova, "btnPosalji").PerformClick();
             Assert.That(Poruke.Last(), Is.EqualTo("Poslana 1 narudžba sa 2 stavki!"));
             Assert.That(nova.IsDisposed, Is.True);

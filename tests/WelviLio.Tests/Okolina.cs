@@ -34,6 +34,8 @@ namespace WelviLio.Tests
             vidjeni.Clear();
             UDijalogu = f => f.Close();
             Odgovor = DialogResult.Yes;
+            // a control touched from a worker thread fails, as under a debugger on Windows
+            Control.CheckForIllegalCrossThreadCalls = true;
             string podaci = Path.Combine(Path.GetTempPath(), "welvilio-test");
             if (Directory.Exists(podaci)) Directory.Delete(podaci, true);
             Directory.CreateDirectory(Path.Combine(podaci, "C:"));

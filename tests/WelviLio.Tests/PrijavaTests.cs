@@ -44,9 +44,21 @@ namespace WelviLio.Tests
         {
             var prijava = new Prijava();
             prijava.Show();
-            Polje<Button>(prijava, "btnAzur").PerformClick();
-            Cekaj(() => Poruke.Count > 0);
+            // the update waits for a write of another connection; meanwhile the salesperson logs in
+            using (var drugi = new System.Data.SqlClient.SqlConnection("user id=sa;password=x;server=(local);database=belrovoNar"))
+            {
+                drugi.Open();
+                var transakcija = drugi.BeginTransaction();
+                new System.Data.SqlClient.SqlCommand("update trgputnici set funkcija = funkcija", drugi, transakcija).ExecuteNonQuery();
+                Polje<Button>(prijava, "btnAzur").PerformClick();
+                Cekaj(() => Polje<Label>(prijava, "lblSink").Text == "Učitavam Mjesta...");
+                Polje<Button>(prijava, "btnPrijava").PerformClick();
+                transakcija.Rollback();
+            }
+            Cekaj(() => Poruke.Any(p => p.StartsWith("Baza")));
             Assert.That(Poruke, Is.EqualTo(new[] { "Baza ažurirana." }));
+            Assert.That(Application.OpenForms.OfType<Narudzbe>().Count(), Is.EqualTo(1));
+            Assert.That(Control.CheckForIllegalCrossThreadCalls, Is.True);
             Assert.That(Upit("belrovoNar", "select count(*) from pttmjesta").Rows[0][0], Is.EqualTo(3));
             Assert.That(Upit("belrovoNar", "select imekomit2 from komitent where sifkomit = 101").Rows[0][0], Is.EqualTo("Sunce d.o.o."));
             Assert.That(Upit("belrovoNar", "select šiframat from sifmat order by šiframat").Rows.Cast<System.Data.DataRow>().Select(r => r[0]), Is.EqualTo(new[] { "1001", "1002", "1003", "1004", "1005", "1006" }));

@@ -84,7 +84,9 @@ namespace WelviLio
             // 
             // pozadinac
             // 
+            this.pozadinac.WorkerReportsProgress = true;
             this.pozadinac.DoWork += new System.ComponentModel.DoWorkEventHandler(this.pozadinac_DoWork);
+            this.pozadinac.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.pozadinac_ProgressChanged);
             this.pozadinac.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.pozadinac_RunWorkerCompleted);
             // 
             // pbProgres

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
@@ -12,7 +13,9 @@ namespace WelviLio
 {
     public partial class Prijava : Form
     {
-        SqlConnection kon = new SqlConnection("user id=sa;password=<password>;server=(local);Trusted_Connection=no;database=belrovoNar; connection timeout=15;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["belrovoNar"].ConnectionString + " connection timeout=15;");
+        // the update in the background has a connection of its own
+        SqlConnection konAzur = new SqlConnection(ConfigurationManager.ConnectionStrings["belrovoNar"].ConnectionString + " connection timeout=15;");
         string rezUcitavanjaStanja;
         string rezultatKverijaBC;
         string rezultatKverijaArtikli;
@@ -90,7 +93,6 @@ namespace WelviLio
                 cbPutnici.Enabled = false;
                 pbProgres.Visible = true;
                 btnAzur.Enabled = false;
-                Control.CheckForIllegalCrossThreadCalls = false;
                 pozadinac.RunWorkerAsync();
             }
             else
@@ -105,7 +107,7 @@ namespace WelviLio
 
             try
             {
-                kon.Open();
+                konAzur.Open();
             }
             catch (Exception ee)
             {
@@ -136,7 +138,7 @@ namespace WelviLio
                                                     "drop table #mstanjes " +
                                                     "end " +
                                                     "else " +
-                                                    "drop table #mstanjes", kon);
+                                                    "drop table #mstanjes", konAzur);
                 kverazur.CommandTimeout = 30;
 
                 ///<summary>
@@ -154,7 +156,7 @@ namespace WelviLio
                                                       "drop table #pttmjesta " +
                                                       "end " +
                                                       "else " +
-                                                      "drop table #pttmjesta", kon);
+                                                      "drop table #pttmjesta", konAzur);
                 kverazur2.CommandTimeout = 30;
 
                 ///<summary>
@@ -174,7 +176,7 @@ namespace WelviLio
                                                       "drop table #sifmat " +
                                                       "end " +
                                                       "else " +
-                                                      "drop table #sifmat", kon);
+                                                      "drop table #sifmat", konAzur);
                 kverazur3.CommandTimeout = 45;
 
                 ///<summary>
@@ -192,7 +194,7 @@ namespace WelviLio
                                                       "drop table #komitent " +
                                                       "end " +
                                                       "else " +
-                                                      "drop table #komitent", kon);
+                                                      "drop table #komitent", konAzur);
                 kverazur4.CommandTimeout = 30;
 
                 ///<summary>
@@ -210,29 +212,23 @@ namespace WelviLio
                                                       "drop table #sifmatbc " +
                                                       "end " +
                                                       "else " +
-                                                      "drop table #sifmatbc", kon);
+                                                      "drop table #sifmatbc", konAzur);
                 kverazur5.CommandTimeout = 30;
 
                 ///<summary>
                 ///Stanje progres i progres lablea
                 ///</summary>
-                this.lblSink.Visible = true;
-                this.lblSink.Text = "Učitavam Mjesta...";
+                pozadinac.ReportProgress(0, "Učitavam Mjesta...");
                 rezultatKverijaMjesta = kverazur2.ExecuteNonQuery().ToString();
-                pbProgres.Value = 1;
-                this.lblSink.Text = "Učitavam Kupce...";
+                pozadinac.ReportProgress(1, "Učitavam Kupce...");
                 rezultatKverijaKupci = kverazur4.ExecuteNonQuery().ToString();
-                pbProgres.Value = 2;
-                this.lblSink.Text = "Učitavam Artikle...";
+                pozadinac.ReportProgress(2, "Učitavam Artikle...");
                 rezultatKverijaArtikli = kverazur3.ExecuteNonQuery().ToString();
-                pbProgres.Value = 3;
-                this.lblSink.Text = "Učitavam Dodatne BarCodove...";
+                pozadinac.ReportProgress(3, "Učitavam Dodatne BarCodove...");
                 rezultatKverijaBC = kverazur5.ExecuteNonQuery().ToString();
-                pbProgres.Value = 4;
-                this.lblSink.Text = "Učitavam Stanje...";
+                pozadinac.ReportProgress(4, "Učitavam Stanje...");
                 rezUcitavanjaStanja = kverazur.ExecuteNonQuery().ToString();
-                pbProgres.Value = 5;
-                lblSink.Visible = false;
+                pozadinac.ReportProgress(5);
             }
             catch (Exception f)
             {
@@ -241,12 +237,19 @@ namespace WelviLio
 
             try
             {
-                kon.Close();
+                konAzur.Close();
             }
             catch (Exception ee)
             {
                 MessageBox.Show(ee.Message);
             }
+        }
+
+        private void pozadinac_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            pbProgres.Value = e.ProgressPercentage;
+            lblSink.Visible = e.UserState != null;
+            lblSink.Text = (string)e.UserState;
         }
 
         private void pozadinac_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
