@@ -13,8 +13,8 @@ namespace WelviLio
     public class Promet : Form
     {
         string brojSkladista;
-        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["BELROVO12"].ConnectionString + "server=" + Properties.Settings.Default.CentralniServer + ";" +
-                                                     " connection timeout=20;");
+        SqlConnection kon = new SqlConnection(ConfigurationManager.ConnectionStrings["BELROVO12"].ConnectionString + "server=" + Properties.Settings.Default.CentralniServer +
+                                                     "; connection timeout=20;");
 
         private System.ComponentModel.IContainer components = null;
         private ToolStrip toolStrip1;

@@ -331,10 +331,12 @@ namespace WelviLio
             SqlCommand cmd1 = new SqlCommand("insert into mnarkups select brojpoduzeca, broj, godinaknj, brojsklad, siframat, količina, datumisp, operater, proknjizen, storniran, naziv, isporuceno from [" + server + "].belrovoNar.dbo.mnarkups where proknjizen = 0", kon2);
             try
             {
-                cmd.Transaction = cmd1.Transaction = kon2.BeginTransaction();
+                SqlTransaction transakcija = kon2.BeginTransaction();
+                cmd.Transaction = transakcija;
+                cmd1.Transaction = transakcija;
                 rezultatKverija = cmd.ExecuteNonQuery().ToString();
                 rezultatKverija2 = cmd1.ExecuteNonQuery().ToString();
-                cmd.Transaction.Commit();
+                transakcija.Commit();
             }
             catch (Exception greska) { rezultatKverija = rezultatKverija2 = null; MessageBox.Show("Greška: " + greska.Message); }
             try
