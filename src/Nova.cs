@@ -18,8 +18,8 @@ namespace WelviLio
 		private string IPAdresa;
 		private decimal cijenaBezPDV;
 		private decimal zadnjaCijena;
-		private string kofolCijena;
-		private string kofolNaziv;
+		private string cijenaArtikla;
+		private string nazivArtikla;
 		private string greskaMail = "prazna";
 
 		private System.Windows.Forms.Label label3;
@@ -216,27 +216,27 @@ namespace WelviLio
 
 		private void dgSifar_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			kofolCijena = dgSifar.SelectedCells[4].Value.ToString();
+			cijenaArtikla = dgSifar.SelectedCells[4].Value.ToString();
 			if (dgSifar.SelectedCells[3].Value.ToString() == "")
 			{
 				if (txtNapNaz.Text != "")
 				{
-					kofolNaziv = dgSifar.SelectedCells[2].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[2].Value.ToString().Length, 45)) + "-" + txtNapNaz.Text;
+					nazivArtikla = dgSifar.SelectedCells[2].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[2].Value.ToString().Length, 45)) + "-" + txtNapNaz.Text;
 				}
 				else
 				{
-					kofolNaziv = dgSifar.SelectedCells[2].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[2].Value.ToString().Length, 50));
+					nazivArtikla = dgSifar.SelectedCells[2].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[2].Value.ToString().Length, 50));
 				}
 			} // if
 			else
 			{
 				if (txtNapNaz.Text != "")
 				{
-					kofolNaziv = dgSifar.SelectedCells[3].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[3].Value.ToString().Length, 45)) + "-" + txtNapNaz.Text;
+					nazivArtikla = dgSifar.SelectedCells[3].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[3].Value.ToString().Length, 45)) + "-" + txtNapNaz.Text;
 				}
 				else
 				{
-					kofolNaziv = dgSifar.SelectedCells[3].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[3].Value.ToString().Length, 50));
+					nazivArtikla = dgSifar.SelectedCells[3].Value.ToString().Substring(0, Math.Min(dgSifar.SelectedCells[3].Value.ToString().Length, 50));
 				}
 			} // else
 
@@ -254,10 +254,10 @@ namespace WelviLio
 				cmd2.Parameters.AddWithValue("@sifraMat", dgSifar.SelectedCells[0].Value.ToString());
 				cmd2.Parameters.AddWithValue("@broj", lblBrojDok.Text);
 				cmd2.Parameters.AddWithValue("@brojSklad", brojSkladista);
-				cmd2.Parameters.AddWithValue("@naziv", kofolNaziv);
+				cmd2.Parameters.AddWithValue("@naziv", nazivArtikla);
 				cmd2.Parameters.AddWithValue("@kolicina", txtKolic.Text);
 				cmd2.Parameters.AddWithValue("@operater", operater);
-				cmd2.Parameters.AddWithValue("@cijena", kofolCijena.Replace(",", "."));
+				cmd2.Parameters.AddWithValue("@cijena", cijenaArtikla.Replace(",", "."));
 				cmd2.ExecuteNonQuery();
 			}
 			catch (Exception ie) { MessageBox.Show(ie.Message); } // catch 
