@@ -71,7 +71,7 @@ namespace WelviLio
 
         private void dgKupci_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 e.Handled = true;
                 odaberiKupca();

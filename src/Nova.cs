@@ -313,7 +313,7 @@ namespace WelviLio
 
 		private void txtNaziv_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyValue == 13)
+			if (e.KeyCode == Keys.Enter)
 			{
 				SqlCommand cmd = new SqlCommand("select šiframat as Oznaka, BarCode, nazivmat as Naziv, oznaka1 as Artikal, isnull(cijena, cijenamat) as Cijena, isnull(convert(integer, količina), 0) as Stanje from sifmat left outer join mstanjes on sifmat.šiframat=mstanjes.siframat where nazivmat like '%' + @naziv + '%'", kon);
 				cmd.Parameters.AddWithValue("@naziv", txtNaziv.Text);
@@ -362,7 +362,7 @@ namespace WelviLio
 
 		private void txtSifraBC_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyValue == 13)
+			if (e.KeyCode == Keys.Enter)
 			{
 				SqlCommand cmd = new SqlCommand();
 				if (cbSifraBC.Checked)
@@ -440,7 +440,7 @@ namespace WelviLio
 
 		private void btnIzmjeni_Click(object sender, EventArgs e)
 		{
-			if (dgSpisak.Rows.Count.ToString() != "0")
+			if (dgSpisak.Rows.Count != 0)
 			{
 				try
 				{
@@ -477,7 +477,7 @@ namespace WelviLio
 
 		private void btnObrisi_Click(object sender, EventArgs e)
 		{
-			if (dgSpisak.Rows.Count.ToString() != "0")
+			if (dgSpisak.Rows.Count != 0)
 			{
 				DialogResult res = MessageBox.Show("Jeste li sigurni da zelite obrisati stavku?", "Upozorenje", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 				if (res == DialogResult.Yes)
@@ -848,7 +848,7 @@ namespace WelviLio
 
 		private void dgSpisak_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (dgSpisak.Rows.Count.ToString() != "0" && e.KeyCode.ToString() == "Delete")
+			if (dgSpisak.Rows.Count != 0 && e.KeyCode == Keys.Delete)
 			{
 				btnObrisi.PerformClick();
 			}

@@ -127,13 +127,13 @@ namespace WelviLio
 
         private void prikaziStavke()
         {
-            if (dgZaglavlja.Rows.Count.ToString() != "0" && dgZaglavlja.CurrentCell.Selected == false)
+            if (dgZaglavlja.Rows.Count != 0 && dgZaglavlja.CurrentCell.Selected == false)
             {
                 dgZaglavlja.Rows[0].Selected = true;
             }
             string broj = "0";
             string sklad = "0";
-            if (dgZaglavlja.Rows.Count.ToString() != "0")
+            if (dgZaglavlja.Rows.Count != 0)
             {
                 broj = dgZaglavlja.SelectedCells[0].Value.ToString();
                 sklad = dgZaglavlja.SelectedCells[1].Value.ToString();
@@ -176,7 +176,7 @@ namespace WelviLio
 
         private void dgZaglavlja_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 prikaziStavke();
             }
@@ -190,7 +190,7 @@ namespace WelviLio
 
         private void btnIzmjeni_Click(object sender, EventArgs e)
         {
-            if (dgZaglavlja.Rows.Count.ToString() != "0")
+            if (dgZaglavlja.Rows.Count != 0)
             {
                 if (dgZaglavlja.SelectedCells[6].Value.ToString() != "NE")
                 {
@@ -214,7 +214,7 @@ namespace WelviLio
 
         private void btnIzbrisi_Click(object sender, EventArgs e)
         {
-            if (dgZaglavlja.Rows.Count.ToString() != "0")
+            if (dgZaglavlja.Rows.Count != 0)
             {
                 if (dgZaglavlja.SelectedCells[6].Value.ToString() != "NE")
                 {
@@ -288,7 +288,7 @@ namespace WelviLio
             {
                 MessageBox.Show("Greška prekida: " + greska.Message);
             }
-            if (dgZaglavlja.Rows.Count.ToString() != "0")
+            if (dgZaglavlja.Rows.Count != 0)
             {
                 dgZaglavlja.CurrentCell.Selected = false;
                 dgZaglavlja.Columns[8].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
@@ -391,7 +391,7 @@ namespace WelviLio
 
         private void dgZaglavlja_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgZaglavlja.Rows.Count.ToString() != "0")
+            if (dgZaglavlja.Rows.Count != 0)
             {
                 btnIzmjeni.PerformClick();
             }
@@ -399,7 +399,7 @@ namespace WelviLio
 
         private void dgZaglavlja_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (dgZaglavlja.Rows.Count.ToString() != "0")
+            if (dgZaglavlja.Rows.Count != 0)
             {
                 prikaziStavke();
             }
