@@ -345,18 +345,12 @@ namespace WelviLio
 					MessageBox.Show("Greška prekida: " + ule.Message);
 				} // connection close try
 				// DataView formatting
-				DataGridViewColumn col1 = dgSifar.Columns[0];
-				DataGridViewColumn col2 = dgSifar.Columns[1];
-				DataGridViewColumn col3 = dgSifar.Columns[2];
-				DataGridViewColumn col4 = dgSifar.Columns[3];
-				DataGridViewColumn col5 = dgSifar.Columns[4];
-				DataGridViewColumn col6 = dgSifar.Columns[5];
-				col1.Width = 90;
-				col2.Width = 90;
-				col3.Width = 280;
-				col4.Width = 140;
-				col5.Width = 50;
-				col6.Width = 50;
+				dgSifar.Columns[0].Width = 90;
+				dgSifar.Columns[1].Width = 90;
+				dgSifar.Columns[2].Width = 280;
+				dgSifar.Columns[3].Width = 140;
+				dgSifar.Columns[4].Width = 50;
+				dgSifar.Columns[5].Width = 50;
 			}
 		}
 
@@ -364,7 +358,7 @@ namespace WelviLio
 		{
 			if (e.KeyCode == Keys.Enter)
 			{
-				SqlCommand cmd = new SqlCommand();
+				SqlCommand cmd;
 				if (cbSifraBC.Checked)
 				{
 					cmd = new SqlCommand("if exists (select šiframat as Oznaka, BarCode, nazivmat as Naziv, cijenamat as Cijena from sifmat where barcode like '%' + @sifraBC + '%') select šiframat as Oznaka, BarCode, nazivmat as Naziv, oznaka1 as Artikal, isnull(cijena, cijenamat) as Cijena, isnull(convert(integer, količina), 0) as Stanje from sifmat left outer join mstanjes on sifmat.šiframat=mstanjes.siframat where barcode like '%' + @sifraBC + '%' else select sifmat.šiframat as Oznaka, sifmatbc.BarCode as BarCode, nazivmat as Naziv, oznaka1 as Artikal, isnull(cijena, cijenamat) as Cijena, isnull(convert(integer, količina), 0) as Stanje from sifmatbc join sifmat on sifmat.šiframat=sifmatbc.šiframat left outer join mstanjes on sifmat.šiframat=mstanjes.siframat where sifmatbc.barcode like '%' + @sifraBC + '%'", kon);
@@ -403,18 +397,12 @@ namespace WelviLio
 					MessageBox.Show("Greška prekida: " + ule.Message);
 				} // connection close try
 				// DataView formatting
-				DataGridViewColumn col1 = dgSifar.Columns[0];
-				DataGridViewColumn col2 = dgSifar.Columns[1];
-				DataGridViewColumn col3 = dgSifar.Columns[2];
-				DataGridViewColumn col4 = dgSifar.Columns[3];
-				DataGridViewColumn col5 = dgSifar.Columns[4];
-				DataGridViewColumn col6 = dgSifar.Columns[5];
-				col1.Width = 90;
-				col2.Width = 90;
-				col3.Width = 280;
-				col4.Width = 140;
-				col5.Width = 50;
-				col6.Width = 50;
+				dgSifar.Columns[0].Width = 90;
+				dgSifar.Columns[1].Width = 90;
+				dgSifar.Columns[2].Width = 280;
+				dgSifar.Columns[3].Width = 140;
+				dgSifar.Columns[4].Width = 50;
+				dgSifar.Columns[5].Width = 50;
 			}
 		}
 
@@ -497,7 +485,7 @@ namespace WelviLio
 						cmd3.Parameters.AddWithValue("@broj", lblBrojDok.Text);
 						cmd3.Parameters.AddWithValue("@sifraMat", dgSpisak.SelectedCells[0].Value.ToString());
 						cmd3.Parameters.AddWithValue("@naziv", dgSpisak.SelectedCells[2].Value.ToString());
-						cmd3.ExecuteNonQuery().ToString();
+						cmd3.ExecuteNonQuery();
 					} // try
 					catch (Exception ie) { MessageBox.Show(ie.Message); } // catch 
 					try
@@ -668,18 +656,12 @@ namespace WelviLio
 				MessageBox.Show("Greška prekida: " + ule.Message);
 			} // connection close try
 			// DataView formatting
-			DataGridViewColumn col1 = dgSifar.Columns[0];
-			DataGridViewColumn col2 = dgSifar.Columns[1];
-			DataGridViewColumn col3 = dgSifar.Columns[2];
-			DataGridViewColumn col4 = dgSifar.Columns[3];
-			DataGridViewColumn col5 = dgSifar.Columns[4];
-			DataGridViewColumn col6 = dgSifar.Columns[5];
-			col1.Width = 90;
-			col2.Width = 90;
-			col3.Width = 280;
-			col4.Width = 140;
-			col5.Width = 50;
-			col6.Width = 50;
+			dgSifar.Columns[0].Width = 90;
+			dgSifar.Columns[1].Width = 90;
+			dgSifar.Columns[2].Width = 280;
+			dgSifar.Columns[3].Width = 140;
+			dgSifar.Columns[4].Width = 50;
+			dgSifar.Columns[5].Width = 50;
 		}
 
 		private void btnSve_Click(object sender, EventArgs e)
@@ -714,18 +696,12 @@ namespace WelviLio
 				MessageBox.Show("Greška prekida: " + ule.Message);
 			} // connection close try
 			// DataView formatting
-			DataGridViewColumn col1 = dgSifar.Columns[0];
-			DataGridViewColumn col2 = dgSifar.Columns[1];
-			DataGridViewColumn col3 = dgSifar.Columns[2];
-			DataGridViewColumn col4 = dgSifar.Columns[3];
-			DataGridViewColumn col5 = dgSifar.Columns[4];
-			DataGridViewColumn col6 = dgSifar.Columns[5];
-			col1.Width = 90;
-			col2.Width = 90;
-			col3.Width = 280;
-			col4.Width = 140;
-			col5.Width = 50;
-			col6.Width = 50;
+			dgSifar.Columns[0].Width = 90;
+			dgSifar.Columns[1].Width = 90;
+			dgSifar.Columns[2].Width = 280;
+			dgSifar.Columns[3].Width = 140;
+			dgSifar.Columns[4].Width = 50;
+			dgSifar.Columns[5].Width = 50;
 		}
 
 		private void Nova_FormClosed(object sender, FormClosedEventArgs e)
@@ -862,8 +838,8 @@ namespace WelviLio
 			SqlCommand cmd = new SqlCommand("update mnarkup set opis1 = 'DA' where brojsklad = @brojSklad and broj = @broj", kon);
 			cmd.Parameters.AddWithValue("@brojSklad", brojSkladista);
 			cmd.Parameters.AddWithValue("@broj", lblBrojDok.Text);
-			cmd1.ExecuteNonQuery().ToString();
-			cmd.ExecuteNonQuery().ToString();
+			cmd1.ExecuteNonQuery();
+			cmd.ExecuteNonQuery();
 		}
 
 		private void txtNapomena_Enter(object sender, EventArgs e)
@@ -953,10 +929,8 @@ namespace WelviLio
 				MessageBox.Show("Greška prekida: " + ule.Message);
 			} // connection close try
 			// DataView formatting
-			DataGridViewColumn col4 = dgSifar.Columns[2];
-			DataGridViewColumn col5 = dgSifar.Columns[3];
-			col4.Width = 40;
-			col5.Width = 390;
+			dgSifar.Columns[2].Width = 40;
+			dgSifar.Columns[3].Width = 390;
 		}
 	}
 }

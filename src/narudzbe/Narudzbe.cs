@@ -77,7 +77,7 @@ namespace WelviLio
         private void btnPrikazi_Click(object sender, EventArgs e)
         {
             /*Prikaži sve narudžbe za dotičnog kupca*/
-            SqlCommand cmd= new SqlCommand();
+            SqlCommand cmd;
             if (txtSifra.Text == "")
             {
                 cmd = new SqlCommand("select Broj, brojsklad as BrojSkladišta, sifkomit as ŠifraKupca, imekomit1 as Kupac, pttmjesta.mjestokom as Grad, Datum, opis1 as Prebačena, opis2 as NačinPlaćanja, tnakraju as Napomena from mnarkup join komitent on mnarkup.šifrakom=komitent.sifkomit join pttmjesta on komitent.pttbrojkom=pttmjesta.pttbrojkom where godinaknj = " + DateTime.Now.Year + " and brojsklad = @sklad order by broj desc",kon);
@@ -371,8 +371,8 @@ namespace WelviLio
                     cmd.Parameters.AddWithValue("@sklad", brojSkladista);
                     SqlCommand cmd2 = new SqlCommand("update mnarkup set opis1 = 'DA' where opis1 = 'NE' and brojsklad = @sklad", kon);
                     cmd2.Parameters.AddWithValue("@sklad", brojSkladista);
-                    string rez3 = cmd.ExecuteNonQuery().ToString();
-                    string rez4 = cmd2.ExecuteNonQuery().ToString();
+                    cmd.ExecuteNonQuery();
+                    cmd2.ExecuteNonQuery();
                 }
                 catch (Exception greska) { MessageBox.Show(greska.Message); }
                 try
@@ -415,11 +415,9 @@ namespace WelviLio
         {
             if (e.Button == MouseButtons.Right)
             {
-                int prepoznaj;
-                prepoznaj = e.RowIndex;
                 if (e.RowIndex != -1)
                 {
-                    dgZaglavlja.Rows[prepoznaj].Selected = true;
+                    dgZaglavlja.Rows[e.RowIndex].Selected = true;
                 }
                 
             }
